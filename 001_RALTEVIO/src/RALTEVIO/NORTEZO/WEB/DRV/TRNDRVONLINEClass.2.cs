@@ -1,0 +1,84 @@
+using System;
+using System.ServiceModel.Channels;
+using System.ServiceModel;
+using Layers.NORTEZOService;
+using System.Net;
+using RALTEVIO.NORTEZO.Certificates;
+using RALTEVIO.NORTEZO.WEB;
+using Helper;
+
+namespace RALTEVIO.NORTEZO.WEB.DRV
+{
+    /// <summary>
+    /// Looks up one driver at construction; the result is left in DRV.
+    /// </summary>
+    public class TRNDRVONLINEClass
+    {
+        /// <summary>
+        /// Replaced by the service reply, which may be null.
+        /// </summary>
+        public DriverInfo DRV = new DriverInfo();
+        public TRNDRVONLINEClass(string CardNumber,string UserName,string Password)
+        {
+            try
+            {
+                
+                if (EBLTRNService.IsConnectedToInternet())
+                {
+                    PermissiveCertificatePolicy.Enact("*");
+                    using (NORTEZOServiceClient CLNT = new NORTEZOServiceClient(EBLTRNService.GetBinding("WS2007HttpBinding_ITRNService"), EBLTRNService.GetEndPoint("https://bar.rmto.ir/Service2/NORTEZOServiceV02.svc/NORTEZOServiceV02.svc")))
+                    {
+                        CLNT.ClientCredentials.UserName.UserName = UserName;
+                        CLNT.ClientCredentials.UserName.Password = Password;
+
+                        DRV = CLNT.GetDriverInfo(CardNumber);
+                        if (DRV != null)
+                        {
+                            // Only a licence whose end year equals the current year is kept, and
+                            // any other result becomes null.
+                            if (DRV.LicenseEndTime != null && DRV.LicenseEndTime.Year != DateTime.Now.Year) DRV = null;
+                        }
+
+
+                    }
+                }
+                else
+                    throw new WebException("عدم ارتباط اینترنتی", new Exception("INTERR"));
+
+            }
+            catch (FaultException<ValidationFault> WVLF)
+            {
+                // Faults are rethrown with the same tags as INSBILONLINE. Inside GetBILWarning
+                // they end up as SABAERR.
+                Helper.Helper.BLINSRTERR = WVLF.Detail.ValidaitonFaultItems;
+
+                 {
+                        throw new WebException(WVLF.Message, new Exception("BLERR"));
+                    }
+
+            }
+            catch (FaultException<AccessControlFault> WVLH)
+            {
+                throw new WebException(WVLH.Message, new Exception("ACCF"));
+
+            }
+            catch (FaultException<ServiceInternalFault> WHA)
+            {
+                throw new WebException(WHA.Message, new Exception("SIF"));
+
+            }
+            catch (FaultException WHB)
+            {
+                throw new WebException(WHB.Message, new Exception("FAULT"));
+
+            }
+            catch (Exception WHD)
+            {
+                // Keeps the tag of an INTERR WebException raised in the try block.
+                throw new WebException(WHD.Message, new Exception(WHD.InnerException.Message));
+            }
+
+        }
+
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Data.SqlClient;
+using System.Data.Sql;
+using System.Windows.Forms;
+using System.Security.Cryptography;
+using System.Runtime.Remoting;
+using System.Net;
+using System.Web.Configuration;
+using RALTEVIO.NORTEZO.WEB;
+using RALTEVIO.NORTEZO.DAL;
+using Layers.CYVELINService;
+using Layers.NORTEZOService;
+using System.Xml.Serialization;
+using NORTEZO_Replication;
+
+namespace RALTEVIO.NORTEZO.WEB.DRV
+{
+    public class TRNDRVONLINEClass
+    {
+        public Layers.NORTEZOService.DriverInfo DRV = new Layers.NORTEZOService.DriverInfo();
+        public TRNDRVONLINEClass(string DRVKart, string UserName, string Password)
+        {
+            GETDriveInfo(DRVKart, UserName, Password);
+        }
+
+        private void GETDriveInfo(string SMART, string UserName, string Password)
+        {
+            try
+            {
+                if (EBLTRNService.IsConnectedToInternet())
+                {
+                    using (NORTEZOServiceClient myworker = new NORTEZOServiceClient(EBLTRNService.GetBinding("WS2007HttpBinding_ITRNService"),
+                                EBLTRNService.GetEndPoint("https://bar.rmto.ir/Service2/NORTEZOServiceV02.svc/NORTEZOServiceV02.svc")))
+                    {
+                        myworker.ClientCredentials.UserName.UserName = UserName;
+                        myworker.ClientCredentials.UserName.Password = Password;
+
+                        DRV = myworker.GetDriverBySmartCardNo(SMART);
+
+                        BLL.BLL.MessageShow("اطلاعات راننده دریافت گردید");
+                    }
+                }
+                else
+                {
+                    throw new System.Net.WebException("عدم ارتباط اینترنتی", new Exception("INTERR"));
+                }
+            }
+            catch (Exception ex)
+            {
+                BLL.BLL.MessageShow("اطلاعات راننده دریافت نگردید");
+
+                DRV = null;
+                throw new Exception(ex.Message);
+            }
+
+        }
+
+
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Data.SqlClient;
+using System.Data.Sql;
+using System.Windows.Forms;
+using System.Security.Cryptography;
+using System.Runtime.Remoting;
+using System.Net;
+using System.Web.Configuration;
+using RALTEVIO.NORTEZO.WEB;
+using RALTEVIO.NORTEZO.DAL;
+using Layers.CYVELINService;
+using Layers.NORTEZOService;
+using System.Xml.Serialization;
+using NORTEZO_Replication;
+
+namespace RALTEVIO.NORTEZO.WEB.VHL
+{
+    public class TRNVHLONLINEClass
+    {
+        
+        public Layers.NORTEZOService.FreighterInfo VHL = new Layers.NORTEZOService.FreighterInfo();
+        public TRNVHLONLINEClass(string DRVKart, string UserName, string Password)
+        {
+            GETVehicleInfo(DRVKart, UserName, Password);
+        }
+
+        private void GETVehicleInfo(string SMART, string UserName, string Password)
+        {
+            try
+            {
+                if (EBLTRNService.IsConnectedToInternet())
+                {
+                    using (NORTEZOServiceClient myworker = new NORTEZOServiceClient(EBLTRNService.GetBinding("WS2007HttpBinding_ITRNService"),
+                                EBLTRNService.GetEndPoint("https://bar.rmto.ir/Service2/NORTEZOServiceV02.svc/NORTEZOServiceV02.svc")))
+                    {
+                        myworker.ClientCredentials.UserName.UserName = UserName;
+                        myworker.ClientCredentials.UserName.Password = Password;
+
+                        VHL = myworker.GetFreighterBySmartCardNo(SMART);
+
+                        BLL.BLL.MessageShow("اطلاعات ناوگان دریافت گردید");
+                    }
+                }
+                else
+                {
+                    throw new System.Net.WebException("عدم ارتباط اینترنتی", new Exception("INTERR"));
+                }
+            }
+            catch (Exception ex)
+            {
+                BLL.BLL.MessageShow("اطلاعات ناوگان دریافت نگردید");
+
+                VHL = null;
+                throw new Exception(ex.Message);
+            }
+
+        }
+
+    }
+
+}
