@@ -178,10 +178,10 @@ namespace RALTEVIO.NORTEZO.BLL
         {
             try
             {
-                if (EventLog.Exists("FGTCServiceLog"))
+                if (EventLog.Exists("DORLATIAServiceLog"))
                 {
                     EventLog Sabalog = new EventLog();
-                    Sabalog.Source = "FGTCServiceSourse";
+                    Sabalog.Source = "DORLATIAServiceSourse";
                     Sabalog.WriteEntry(LOG, System.Diagnostics.EventLogEntryType.Information);
                     Sabalog.Close();
                     Sabalog.Dispose();

@@ -5,7 +5,7 @@ using System.Security.Cryptography.X509Certificates;
 
 namespace RALTEVIO.NORTEZO.Certificates
 {
-    public class PermissiveCertificatePolicy
+    public partial class PermissiveCertificatePolicy
     {
         /// <summary>
         /// "*" removes any callback and restores the default validation for the whole process. Any

@@ -9,7 +9,7 @@ namespace RALTEVIO.NORTEZO.Certificates
 	/// to do anything--particularly certificates with "unknown" 
 	/// as their root authority.
 	/// </summary>
-	public class PermissiveCertificatePolicy 
+	public partial class PermissiveCertificatePolicy 
 	{
 		readonly string subjectName;
 		
@@ -23,15 +23,6 @@ namespace RALTEVIO.NORTEZO.Certificates
 			this.subjectName = subjectName;
 			
 			ServicePointManager.ServerCertificateValidationCallback += RemoteCertValidate;
-		}
-		
-		/// <summary>
-		/// Enacts the PermissiveCertificatePolicy a certificate with the specified subject.
-		/// </summary>
-		/// <param name="subjectName">The subject name - if "*", all certs will validate</param>
-		public static void Enact( string subjectName)
-		{
-			currentPolicy = new PermissiveCertificatePolicy(subjectName);
 		}
 		
 		bool RemoteCertValidate( object sender, X509Certificate cert, X509Chain chain, SslPolicyErrors error)

@@ -866,7 +866,7 @@ namespace RALTEVIO.NORTEZO.DAL
         /// the markers in SQL. A null value is sent as an empty string. A null array adds no
         /// parameters.
         /// </summary>
-        private static void SQL_RUN(string SQL, params object[] Values)
+        internal static void SQL_RUN(string SQL, params object[] Values)
         {
             try
             {

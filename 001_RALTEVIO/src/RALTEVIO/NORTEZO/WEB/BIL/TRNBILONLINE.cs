@@ -8,6 +8,7 @@ using System.ServiceModel.Security;
 using RALTEVIO.NORTEZO.WEB;
 using Layers.NORTEZOService;
 using RALTEVIO.NORTEZO.Certificates;
+using RALTEVIO.NORTEZO.DAL;
 using Helper;
 
 namespace RALTEVIO.NORTEZO.WEB.BIL
@@ -55,8 +56,8 @@ namespace RALTEVIO.NORTEZO.WEB.BIL
                                 InsertBIL(CLNT, BILPARAMETER);
                                 break;
                             case Helper.Helper.ENTITYSTAT.CAN:
-                                // Here the serial is sent in reversed character order, while GET
-                                // sends it as stored.
+                                // Here the serial's two parts around "/" are swapped, as ReadBL
+                                // stores it (StringExtensions.Reverse), while GET sends it as stored.
                                 CLNT.RegisterBillOfLadingFormAsDamaged(BILPARAMETER.Serial.Reverse(), BILPARAMETER.Number);
                                 // "-5" is a local marker for a damaged waybill, not a trace code
                                 // from the service.

@@ -12,7 +12,7 @@ namespace RALTEVIO.NORTEZO.WEB.DRV
     /// <summary>
     /// Looks up one driver at construction; the result is left in DRV.
     /// </summary>
-    public class TRNDRVONLINEClass
+    public partial class TRNDRVONLINEClass
     {
         /// <summary>
         /// Replaced by the service reply, which may be null.
@@ -31,7 +31,7 @@ namespace RALTEVIO.NORTEZO.WEB.DRV
                         CLNT.ClientCredentials.UserName.UserName = UserName;
                         CLNT.ClientCredentials.UserName.Password = Password;
 
-                        DRV = CLNT.GetDriverInfo(CardNumber);
+                        DRV = CLNT.GetDriverBySmartCardNo(CardNumber);
                         if (DRV != null)
                         {
                             // Only a licence whose end year equals the current year is kept, and

@@ -15,14 +15,8 @@ using NORTEZO_Replication;
 
 namespace RALTEVIO.NORTEZO.WEB.DRV
 {
-    public class TRNDRVONLINEClass
+    public partial class TRNDRVONLINEClass
     {
-        public Layers.NORTEZOService.DriverInfo DRV = new Layers.NORTEZOService.DriverInfo();
-        public TRNDRVONLINEClass(string DRVKart, string UserName, string Password)
-        {
-            GETDriveInfo(DRVKart, UserName, Password);
-        }
-
         private void GETDriveInfo(string SMART, string UserName, string Password)
         {
             try

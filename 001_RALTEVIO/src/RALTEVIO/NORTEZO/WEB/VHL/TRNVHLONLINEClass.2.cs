@@ -12,7 +12,7 @@ namespace RALTEVIO.NORTEZO.WEB.VHL
     /// <summary>
     /// Looks up one vehicle at construction; the result is left in VHL.
     /// </summary>
-    public class TRNVHLONLINEClass
+    public partial class TRNVHLONLINEClass
     {
         /// <summary>
         /// Replaced by the service reply, which may be null.
@@ -30,7 +30,7 @@ namespace RALTEVIO.NORTEZO.WEB.VHL
                     {
                         CLNT.ClientCredentials.UserName.UserName = UserName;
                         CLNT.ClientCredentials.UserName.Password = Password;
-                        VHL = CLNT.GetFreighterInfo(VehiclePlaqueNo);
+                        VHL = CLNT.GetFreighterBySmartCardNo(VehiclePlaqueNo);
                         if (VHL != null)
                         {
                             // Only a licence whose end year equals the current year is kept.

@@ -15,15 +15,8 @@ using NORTEZO_Replication;
 
 namespace RALTEVIO.NORTEZO.WEB.VHL
 {
-    public class TRNVHLONLINEClass
+    public partial class TRNVHLONLINEClass
     {
-        
-        public Layers.NORTEZOService.FreighterInfo VHL = new Layers.NORTEZOService.FreighterInfo();
-        public TRNVHLONLINEClass(string DRVKart, string UserName, string Password)
-        {
-            GETVehicleInfo(DRVKart, UserName, Password);
-        }
-
         private void GETVehicleInfo(string SMART, string UserName, string Password)
         {
             try
