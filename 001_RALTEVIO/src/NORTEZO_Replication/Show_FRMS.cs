@@ -6,10 +6,13 @@ namespace NORTEZO_Replication
 {
     /// <summary>
     /// Shows the queued messages as Windows Forms messages on a background thread of its own, so
-    /// the caller never waits and an open message does not keep the process alive.
+    /// the caller never waits and an open message does not keep the process alive. One message is
+    /// open at a time: Mono's Windows Forms fails when several threads show messages at once.
     /// </summary>
     public class Show_FRMS
     {
+        private static readonly object SHOWING = new object();
+
         public Queue<string> MSG = new Queue<string>();
 
         public void START()
@@ -23,8 +26,11 @@ namespace NORTEZO_Replication
         {
             try
             {
-                while (MSG.Count > 0)
-                    MessageBox.Show(MSG.Dequeue());
+                lock (SHOWING)
+                {
+                    while (MSG.Count > 0)
+                        MessageBox.Show(MSG.Dequeue());
+                }
             }
             catch
             {
