@@ -1,9 +1,14 @@
 using System;
+using System.Net;
 using Layers.NORTEZOService;
 using NORTEZO_Replication;
 using RALTEVIO.NORTEZO.BLL;
 using RALTEVIO.NORTEZO.DAL;
 using RALTEVIO.NORTEZO.WEB;
+using RALTEVIO.NORTEZO.WEB.BIL;
+using RALTEVIO.NORTEZO.WEB.DRV;
+using RALTEVIO.NORTEZO.WEB.FISH;
+using RALTEVIO.NORTEZO.WEB.VHL;
 using Xunit;
 
 public class RuleTests : IDisposable
@@ -85,6 +90,17 @@ public class RuleTests : IDisposable
         Assert.Equal("345ع12", BLL.GetCorrectPlaque("12ع345"));
         Assert.Equal("123ع45", BLL.GetCorrectPlaque("123ع45"));
         Assert.Null(BLL.GetCorrectPlaque(null));
+    }
+
+    [Fact]
+    public void AFailureWithoutTagReachesTheCallerWithItsOwnMessage()
+    {
+        // Off Windows there is no wininet.dll, so the connection check itself fails, untagged.
+        string message = Assert.Throws<DllNotFoundException>(() => EBLTRNService.IsConnectedToInternet()).Message;
+        Assert.Equal(message, Assert.Throws<WebException>(() => TRNBILONLINE.INSBILONLINE(new Helper.Helper.BILPARAMS(), "user", "password", "", Helper.Helper.ENTITYSTAT.DEL)).Message);
+        Assert.Equal(message, Assert.Throws<WebException>(() => new TRNDRVONLINEClass("1234567", "user", "password")).Message);
+        Assert.Equal(message, Assert.Throws<WebException>(() => new TRNVHLONLINEClass("7654321", "user", "password")).Message);
+        Assert.Equal(message, Assert.Throws<WebException>(() => new TRNFISHONLINE(new Helper.Helper.FISH(), "user", "password", Helper.Helper.ENTITYSTAT.DEL)).Message);
     }
 
     [Fact]

@@ -120,8 +120,8 @@ namespace RALTEVIO.NORTEZO.WEB.BIL
             catch (Exception WHD)
             {
                 // WebExceptions raised in the try block (INTERR, SABAERR) land here and keep their
-                // tag, because their inner message is copied.
-                throw new WebException(WHD.Message, new Exception(WHD.InnerException.Message));
+                // tag, because their inner exception is passed on; one without stays untagged.
+                throw new WebException(WHD.Message, WHD.InnerException);
             }
 
         }

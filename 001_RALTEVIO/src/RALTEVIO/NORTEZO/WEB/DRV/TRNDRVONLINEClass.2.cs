@@ -75,7 +75,7 @@ namespace RALTEVIO.NORTEZO.WEB.DRV
             catch (Exception WHD)
             {
                 // Keeps the tag of an INTERR WebException raised in the try block.
-                throw new WebException(WHD.Message, new Exception(WHD.InnerException.Message));
+                throw new WebException(WHD.Message, WHD.InnerException);
             }
 
         }

@@ -66,7 +66,7 @@ namespace RALTEVIO.NORTEZO.WEB.FISH
             }
             catch (Exception WHD)
             {
-                throw new WebException(WHD.Message, new Exception(WHD.InnerException.Message));
+                throw new WebException(WHD.Message, WHD.InnerException);
             }
         }
     }
