@@ -279,7 +279,7 @@ namespace RALTEVIO.NORTEZO.WEB.BIL
                 if (BDT > DateTime.Now)
                 {
                     // Each lookup opens its own service client. A driver or vehicle with a licence
-                    // end year other than the current year comes back null.
+                    // end year before the current year comes back null.
                     Layers.NORTEZOService.DriverInfo DINFO1 = new DRV.TRNDRVONLINEClass(DCN1, UserName, Password).DRV;
                     // An empty second card number means there is no second driver, so its checks
                     // are skipped.

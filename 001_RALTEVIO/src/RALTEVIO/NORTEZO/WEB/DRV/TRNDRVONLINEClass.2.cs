@@ -34,9 +34,9 @@ namespace RALTEVIO.NORTEZO.WEB.DRV
                         DRV = CLNT.GetDriverBySmartCardNo(CardNumber);
                         if (DRV != null)
                         {
-                            // Only a licence whose end year equals the current year is kept, and
-                            // any other result becomes null.
-                            if (DRV.LicenseEndTime != null && DRV.LicenseEndTime.Year != DateTime.Now.Year) DRV = null;
+                            // A licence whose end year has passed becomes null; the current and
+                            // later years are kept.
+                            if (DRV.LicenseEndTime != null && DRV.LicenseEndTime.Year < DateTime.Now.Year) DRV = null;
                         }
 
 

@@ -33,9 +33,9 @@ namespace RALTEVIO.NORTEZO.WEB.VHL
                         VHL = CLNT.GetFreighterBySmartCardNo(VehiclePlaqueNo);
                         if (VHL != null)
                         {
-                            // Only a licence whose end year equals the current year is kept.
+                            // A licence whose end year has passed becomes null.
                             // GetBILWarning treats a null vehicle as not found.
-                            if (VHL.LicenseEndTime != null && VHL.LicenseEndTime.Year != DateTime.Now.Year) VHL = null;
+                            if (VHL.LicenseEndTime != null && VHL.LicenseEndTime.Year < DateTime.Now.Year) VHL = null;
                         }
 
                     }
