@@ -300,13 +300,15 @@ namespace RALTEVIO.NORTEZO.WEB.BIL
 
                         // GetMatchDrvVHL returns "" or a message with a "#" placeholder. Replacing
                         // "#" inserts the driver's ordinal, so this message has no trailing
-                        // separator.
-                        sb.Append(Helper.Helper.GetMatchDrvVHL(DINFO1.NOVE_GAVAHINAMEH, FINFO.NOVE_GAVAHINAMEH.Trim()).Replace("#", "اول"));
+                        // separator. A vehicle not found is reported below, not matched here.
+                        if (FINFO != null)
+                            sb.Append(Helper.Helper.GetMatchDrvVHL(DINFO1.NOVE_GAVAHINAMEH, FINFO.NOVE_GAVAHINAMEH.Trim()).Replace("#", "اول"));
                     }
                     if (DINFO2 != null)
                     {
 
-                        sb.Append(Helper.Helper.GetMatchDrvVHL(DINFO2.NOVE_GAVAHINAMEH, FINFO.NOVE_GAVAHINAMEH.Trim()).Replace("#", "دوم"));
+                        if (FINFO != null)
+                            sb.Append(Helper.Helper.GetMatchDrvVHL(DINFO2.NOVE_GAVAHINAMEH, FINFO.NOVE_GAVAHINAMEH.Trim()).Replace("#", "دوم"));
                         if (DINFO2.Driver_Type.Trim() == "1")
                             sb.Append("راننده دوم راننده باری نمی باشد#");
                         if (!DINFO2.IsActive)
@@ -323,7 +325,7 @@ namespace RALTEVIO.NORTEZO.WEB.BIL
 
                     // The loader type from the local truck-type table must equal the vehicle's
                     // trimmed LOADER_LINK_TYPE.
-                    if (TT.LOADER_LINK_TYPE != FINFO.LOADER_LINK_TYPE.Trim())
+                    if (FINFO != null && TT.LOADER_LINK_TYPE != FINFO.LOADER_LINK_TYPE.Trim())
                         sb.Append("بارگیر انتخابی با ناوگان مورد نظر هماهنگی ندارد#");
 
                     // The bounds are inclusive: with min 10000 and max 25000, both 10000 and 25000
