@@ -74,7 +74,7 @@ public class DataTests : IDisposable
     [Fact]
     public void CancelledWaybillNeverPrintedWithoutTraceCodeIsOnlyMarkedLocally()
     {
-        Execute("INSERT INTO orderVehicles (ID, BLNo, BLSerial, BLDate, TCFlag, isCanceled, PrintStat, isSent, isEditing) VALUES (7, 1234, '12/ab', ?, '2', 1, 0, 1, 1)", DateTime.Now);
+        Execute("INSERT INTO orderVehicles (ID, BLNo, BLSerial, BLDate, TCFlag, Rahgiry, isCanceled, PrintStat, isSent, isEditing) VALUES (7, 1234, '12/ab', ?, '2', '100', 1, 0, 1, 1)", DateTime.Now);
         Execute("INSERT INTO tbl_Error (BLID, DES) VALUES (7, 'old')");
 
         Private("ReplicateCancel");

@@ -1075,14 +1075,14 @@ namespace RALTEVIO.NORTEZO.DAL
                     RALTEVIO.NORTEZO.WEB.BIL.TRNBILONLINE.INSBILONLINE(Helper.Helper.BILPARAMETER, Helper.Helper.LICENSEPARAMS.USERNAME, Helper.Helper.LICENSEPARAMS.PASSWORD, "", Helper.Helper.ENTITYSTAT.DEL);
                     ClearEditStat();
                 }
-                if (Helper.Helper.BILPARAMETER.Rahgiry.Length < 3 && Helper.Helper.BILPARAMETER.PrintStat)
+                if (Helper.Helper.BILPARAMETER.Rahgiry.Length <= 3 && Helper.Helper.BILPARAMETER.PrintStat)
                 {
                     RALTEVIO.NORTEZO.WEB.BIL.TRNBILONLINE.INSBILONLINE(Helper.Helper.BILPARAMETER, Helper.Helper.LICENSEPARAMS.USERNAME, Helper.Helper.LICENSEPARAMS.PASSWORD, "", Helper.Helper.ENTITYSTAT.CAN);
                     ClearEditStat();
                     SQL_RUN("INSERT tbl_Error  (BLID, DES) VALUES (" + Helper.Helper.BILPARAMETER.ID.ToString() + ",'" + "بارنامه باطل گردیده" + "')");
                     SQL_RUN("UPDATE orderVehicles SET TCFlag = -5 , Rahgiry = -5 WHERE ID = " + Helper.Helper.BILPARAMETER.ID.ToString());
                 }
-                if (Helper.Helper.BILPARAMETER.Rahgiry.Length < 3 && !Helper.Helper.BILPARAMETER.PrintStat)
+                if (Helper.Helper.BILPARAMETER.Rahgiry.Length <= 3 && !Helper.Helper.BILPARAMETER.PrintStat)
                 {
                     ClearEditStat();
                     SQL_RUN("INSERT tbl_Error  (BLID, DES) VALUES (" + Helper.Helper.BILPARAMETER.ID.ToString() + ",'" + "بارنامه مذکور به علت عدم چاپ در سیستم سازمان ثبت نگردید و قابل استفاده مجدد می باشد" + "')");
