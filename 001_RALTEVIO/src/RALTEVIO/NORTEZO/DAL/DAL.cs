@@ -193,11 +193,11 @@ namespace RALTEVIO.NORTEZO.DAL
                         Helper.Helper.SBABIL.Receiver = RECEIVER;
                         Helper.Helper.SBABIL.IsCancle = Convert.ToBoolean(DtReader["isCanceled"]);
                         Res = true;
-                        DtReader.Close();
-                        LayerCommand.Connection.Close();
-                        LayerCommand.Connection.Dispose();
-                        LayerCommand.Dispose();
                     }
+                    DtReader.Close();
+                    LayerCommand.Connection.Close();
+                    LayerCommand.Connection.Dispose();
+                    LayerCommand.Dispose();
                 }
             
             }
@@ -230,12 +230,11 @@ namespace RALTEVIO.NORTEZO.DAL
                         TRNTAXITYPE.maxWeight = Convert.ToInt32(DtReader["maxWeight"]);
                         TRNTAXITYPE.minWeight = Convert.ToInt32(DtReader["minWeight"]);
                         TRNTAXITYPE.LOADER_LINK_TYPE = (string)DtReader["LOADER_LINK_TYPE"];
-                        DtReader.Close();
-                        LayerCommand.Connection.Close();
-                        LayerCommand.Connection.Dispose();
-                        LayerCommand.Dispose();
-                 
                     }
+                    DtReader.Close();
+                    LayerCommand.Connection.Close();
+                    LayerCommand.Connection.Dispose();
+                    LayerCommand.Dispose();
                 }
 
             }
@@ -299,14 +298,14 @@ namespace RALTEVIO.NORTEZO.DAL
                         Helper.Helper.BILPARAMETER.GoodValue = Convert.ToInt64(DtReader["loadPrice"]);
                         Helper.Helper.BILPARAMETER.GoodIranCode = (string)DtReader["IranCode"];
                         Helper.Helper.BILPARAMETER.isCancled = Convert.ToBoolean(DtReader["isCanceled"]);
-                        Helper.Helper.BILPARAMETER.isCancled = Convert.ToBoolean(DtReader["isEdited"]);
+                        Helper.Helper.BILPARAMETER.isEdited = Convert.ToBoolean(DtReader["isEdited"]);
                         Helper.Helper.BILPARAMETER.Rahgiry = (string)DtReader["Rahgiry"];
                         Res = true;
-                        DtReader.Close();
-                        LayerCommand.Connection.Close();
-                        LayerCommand.Connection.Dispose();
-                        LayerCommand.Dispose();
                     }
+                    DtReader.Close();
+                    LayerCommand.Connection.Close();
+                    LayerCommand.Connection.Dispose();
+                    LayerCommand.Dispose();
                 }
 
             }
@@ -506,6 +505,7 @@ namespace RALTEVIO.NORTEZO.DAL
             try
             {
                 RALTEVIO.NORTEZO.WEB.BIL.TRNBILONLINE.INSBILONLINE(Helper.Helper.BILPARAMETER, Helper.Helper.LICENSEPARAMS.USERNAME, Helper.Helper.LICENSEPARAMS.PASSWORD, TrCode, Helper.Helper.ENTITYSTAT.GET);
+                TRCODE = RALTEVIO.NORTEZO.WEB.BIL.TRNBILONLINE.TRCODE;
             }
             catch (Exception ER)
             {
