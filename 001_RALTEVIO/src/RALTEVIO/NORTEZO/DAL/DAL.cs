@@ -844,7 +844,8 @@ namespace RALTEVIO.NORTEZO.DAL
         {
             try
             {
-                using (OleDbCommand LayerCommand = Init_Conn().CreateCommand())
+                using (OleDbConnection LayerConnection = Init_Conn())
+                using (OleDbCommand LayerCommand = LayerConnection.CreateCommand())
                 {
                     LayerCommand.CommandType = System.Data.CommandType.Text;
                     LayerCommand.CommandText = SQL;
@@ -870,7 +871,8 @@ namespace RALTEVIO.NORTEZO.DAL
         {
             try
             {
-                using (OleDbCommand LayerCommand = Init_Conn().CreateCommand())
+                using (OleDbConnection LayerConnection = Init_Conn())
+                using (OleDbCommand LayerCommand = LayerConnection.CreateCommand())
                 {
                     LayerCommand.CommandType = System.Data.CommandType.Text;
                     LayerCommand.CommandText = SQL;
@@ -902,12 +904,13 @@ namespace RALTEVIO.NORTEZO.DAL
         public static void InsertDrv(DriverInfo DRV)
         {
             OleDbParameter PARAM = new OleDbParameter();
+            OleDbCommand LayerCommand = null;
             if (Helper.Helper.Permit)
             {
                 try
                 {
 
-                    OleDbCommand LayerCommand = Init_Conn().CreateCommand();
+                    LayerCommand = Init_Conn().CreateCommand();
                     LayerCommand.CommandText = "STP_InsertDRV";
                     LayerCommand.CommandType = System.Data.CommandType.StoredProcedure;
                     LayerCommand.Parameters.Clear();
@@ -941,6 +944,7 @@ namespace RALTEVIO.NORTEZO.DAL
                 }
                 catch (OleDbException OleExcept)
                 {
+                    LayerCommand.Connection.Close();
                     RALTEVIO.NORTEZO.BLL.BLL.MessageShow(OleExcept.Message);
                 }
             }
@@ -952,11 +956,12 @@ namespace RALTEVIO.NORTEZO.DAL
         public static void InsertVhl(FreighterInfo VHL)
         {
             OleDbParameter PARAM = new OleDbParameter();
+            OleDbCommand LayerCommand = null;
             if (Helper.Helper.Permit)
             {
                 try
                 {
-                    OleDbCommand LayerCommand = Init_Conn().CreateCommand();
+                    LayerCommand = Init_Conn().CreateCommand();
                     LayerCommand.CommandText = "STP_InsertVHL";
                     LayerCommand.CommandType = System.Data.CommandType.StoredProcedure;
                     LayerCommand.Parameters.Clear();
@@ -987,6 +992,7 @@ namespace RALTEVIO.NORTEZO.DAL
                 }
                 catch (OleDbException OleExcept)
                 {
+                    LayerCommand.Connection.Close();
                     RALTEVIO.NORTEZO.BLL.BLL.MessageShow(OleExcept.Message);
                 }
             }
