@@ -89,6 +89,7 @@ public class RuleTests : IDisposable
     {
         Assert.Equal("345ع12", BLL.GetCorrectPlaque("12ع345"));
         Assert.Equal("123ع45", BLL.GetCorrectPlaque("123ع45"));
+        Assert.Equal("12ب345", BLL.GetCorrectPlaque("12ب345"));
         Assert.Null(BLL.GetCorrectPlaque(null));
     }
 

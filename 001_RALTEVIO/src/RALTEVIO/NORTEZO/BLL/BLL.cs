@@ -122,7 +122,7 @@ namespace RALTEVIO.NORTEZO.BLL
             string PPlaque = Plaque;   
 
             if (CHKNull(Plaque).ToString().Trim() != "")
-                if (Plaque.Split('ع')[1].Length > 2)
+                if (Plaque.Split('ع').Length > 1 && Plaque.Split('ع')[1].Length > 2)
                     PPlaque = Plaque.Split('ع')[1] + "ع" + Plaque.Split('ع')[0];
                 else
                     PPlaque = Plaque;
@@ -229,7 +229,7 @@ namespace RALTEVIO.NORTEZO.BLL
                 _hour = pr.GetHour(DateTime.Now).ToString("00");
                 _minute = pr.GetMinute(DateTime.Now).ToString("00");
                 _second = pr.GetSecond(DateTime.Now).ToString("00");
-                _shamsiDate = _hour + _minute + _second;
+                _shamsiDate = _hour + ":" + _minute + ":" + _second;
             }
             return _shamsiDate;
         } 
