@@ -75,11 +75,12 @@ public class RuleTests : IDisposable
     }
 
     [Fact]
-    public void CardNumbersArePaddedKeptOrCutAndSerialsSwapped()
+    public void CardNumbersArePaddedOrCutAndSerialsSwapped()
     {
         Assert.Equal("0000123", "123".LimitLength(7));
-        Assert.Equal("12345678", "12345678".LimitLength(7));
-        Assert.Equal("123456", "123456789012345".LimitLength(7));
+        Assert.Equal("1234567", "12345678".LimitLength(7));
+        Assert.Equal("1234567", "123456789012345".LimitLength(7));
+        Assert.Equal("1234567", RALTEVIO.CYVELIN.WEB.BIL.StringExtensions.LimitLength("12345678", 7));
         Assert.Equal("ab/12", StringExtensions.Reverse("12/ab"));
         Assert.Throws<IndexOutOfRangeException>(() => StringExtensions.Reverse("12ab"));
     }

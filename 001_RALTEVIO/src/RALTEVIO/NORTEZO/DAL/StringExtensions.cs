@@ -18,10 +18,10 @@ namespace RALTEVIO.NORTEZO.DAL
                     retString = source.PadLeft(maxLength, '0');
                     break;
                 case 1:
-                    retString = source;
+                    retString = source.Substring(0, maxLength);
                     break;
                 default:
-                    retString = source.Substring(0, maxLength - 1);
+                    retString = source.Substring(0, maxLength);
                     break;
 
             }

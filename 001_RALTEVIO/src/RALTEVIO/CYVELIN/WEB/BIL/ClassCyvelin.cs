@@ -31,10 +31,10 @@ namespace RALTEVIO.CYVELIN.WEB.BIL
                     retStr = source.PadLeft(maxLength, '0');
                     break;
                 case 1:
-                    retStr = source;
+                    retStr = source.Substring(0, maxLength);
                     break;
                 default:
-                    retStr = source.Substring(0, maxLength - 1);
+                    retStr = source.Substring(0, maxLength);
                     break;
             }
 
