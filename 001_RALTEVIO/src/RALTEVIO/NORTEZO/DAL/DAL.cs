@@ -1045,12 +1045,12 @@ namespace RALTEVIO.NORTEZO.DAL
            
             if (ReadCyvelinBL(false))
             {
-                RALTEVIO.CYVELIN.WEB.BIL.SABABILONLINE.INSBILONLINE(Helper.Helper.SBABIL, "SERVICE_USERNAME_PLACEHOLDER", "SERVICE_PASSWORD_PLACEHOLDER", Helper.Helper.ENTITYSTAT.INS);
+                RALTEVIO.CYVELIN.WEB.BIL.SABABILONLINE.INSBILONLINE(Helper.Helper.SBABIL, System.Configuration.ConfigurationManager.AppSettings["DORLATIAUserName"], System.Configuration.ConfigurationManager.AppSettings["DORLATIAPassword"], Helper.Helper.ENTITYSTAT.INS);
                 SQL_RUN("UPDATE orderVehicles SET FGTCRahgiry = ? WHERE ID = " + Helper.Helper.BLID.ToString(), RALTEVIO.CYVELIN.WEB.BIL.SABABILONLINE.TRCODE);
             }
             if (ReadCyvelinBL(true))
             {
-                RALTEVIO.CYVELIN.WEB.BIL.SABABILONLINE.INSBILONLINE(Helper.Helper.SBABIL, "SERVICE_USERNAME_PLACEHOLDER", "SERVICE_PASSWORD_PLACEHOLDER", Helper.Helper.ENTITYSTAT.CAN);
+                RALTEVIO.CYVELIN.WEB.BIL.SABABILONLINE.INSBILONLINE(Helper.Helper.SBABIL, System.Configuration.ConfigurationManager.AppSettings["DORLATIAUserName"], System.Configuration.ConfigurationManager.AppSettings["DORLATIAPassword"], Helper.Helper.ENTITYSTAT.CAN);
                 SQL_RUN("UPDATE orderVehicles SET FGTCRahgiry = ? WHERE ID = " + Helper.Helper.BLID.ToString(), RALTEVIO.CYVELIN.WEB.BIL.SABABILONLINE.TRCODE);
             }
         }

@@ -64,10 +64,10 @@ namespace RALTEVIO.CYVELIN.WEB.BIL
                     switch (STATUS)
                     {
                         case Helper.Helper.ENTITYSTAT.INS:
-                            InsertBIL(BILPARAMETER);
+                            InsertBIL(BILPARAMETER, UserName, Password);
                             break;
                         case Helper.Helper.ENTITYSTAT.CAN:
-                            CancelBIL(BILPARAMETER);
+                            CancelBIL(BILPARAMETER, UserName, Password);
                             break;
                     }
                 }
@@ -86,11 +86,11 @@ namespace RALTEVIO.CYVELIN.WEB.BIL
             }
         }
 
-        static private void InsertBIL(LayersBILPARAMS _BILPARAMETER)
+        static private void InsertBIL(LayersBILPARAMS _BILPARAMETER, string UserName, string Password)
         {
             string LogTxt = "";
             int OUTCODE = 0;
-            NEWCyvelinClient();
+            NEWCyvelinClient(UserName, Password);
 
             LogTxt = _BILPARAMETER.wBARNO.ToString() + ' ' + _BILPARAMETER.wBARSER;
 
@@ -111,11 +111,11 @@ namespace RALTEVIO.CYVELIN.WEB.BIL
             TRCODE = Temp[0];
         }
 
-        static private void CancelBIL(LayersBILPARAMS _BILPARAMETER)
+        static private void CancelBIL(LayersBILPARAMS _BILPARAMETER, string UserName, string Password)
         {
             string LogTxt = "";
 
-            NEWCyvelinClient();
+            NEWCyvelinClient(UserName, Password);
 
             LogTxt = _BILPARAMETER.wBARNO.ToString() + ' ' + _BILPARAMETER.wBARSER;
 
@@ -131,7 +131,7 @@ namespace RALTEVIO.CYVELIN.WEB.BIL
             BLL.WriteCyvelinLOG(LogTxt);
         }
 
-        static bool NEWCyvelinClient()
+        static bool NEWCyvelinClient(string UserName, string Password)
         {
             bool retVal = false;
 
@@ -186,8 +186,8 @@ namespace RALTEVIO.CYVELIN.WEB.BIL
 
                             CyvelinRep = new CyvelinREPServiceClient(ws2007HttpBinding, endpointAddress);
 
-                            CyvelinRep.ClientCredentials.UserName.UserName = "SERVICE_USER";
-                            CyvelinRep.ClientCredentials.UserName.Password = "SERVICE_PASSWORD";
+                            CyvelinRep.ClientCredentials.UserName.UserName = UserName;
+                            CyvelinRep.ClientCredentials.UserName.Password = Password;
 
                             CyvelinRep.Open();
 
