@@ -5,9 +5,9 @@ using System.Security.Cryptography.X509Certificates;
 namespace RALTEVIO.NORTEZO.Certificates
 {
 	/// <summary>
-	/// A certificate policy which allows specific certificates
-	/// to do anything--particularly certificates with "unknown" 
-	/// as their root authority.
+	/// A certificate policy which forgives only a name mismatch, and
+	/// only for certificates with the specified subject; "*" forgives
+	/// nothing.
 	/// </summary>
 	public partial class PermissiveCertificatePolicy 
 	{
@@ -29,9 +29,9 @@ namespace RALTEVIO.NORTEZO.Certificates
 		{
 			if(error == SslPolicyErrors.None) return true;
 			
-			if(subjectName == "*") return true;
+			if(subjectName == "*") return false;
 			
-			if( cert.Subject == subjectName) return true;
+			if( error == SslPolicyErrors.RemoteCertificateNameMismatch && cert.Subject == subjectName) return true;
 			
 			return false;
 		}
