@@ -44,7 +44,7 @@ namespace RALTEVIO.NORTEZO.WEB.DRV
                 BLL.BLL.MessageShow("اطلاعات راننده دریافت نگردید");
 
                 DRV = null;
-                throw new Exception(ex.Message);
+                throw new Exception(ex.Message, ex.InnerException);
             }
 
         }

@@ -44,7 +44,7 @@ namespace RALTEVIO.NORTEZO.WEB.VHL
                 BLL.BLL.MessageShow("اطلاعات ناوگان دریافت نگردید");
 
                 VHL = null;
-                throw new Exception(ex.Message);
+                throw new Exception(ex.Message, ex.InnerException);
             }
 
         }
