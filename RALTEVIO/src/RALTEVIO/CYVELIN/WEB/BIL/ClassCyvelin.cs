@@ -151,7 +151,7 @@ namespace RALTEVIO.CYVELIN.WEB.BIL
 
                             WS2007HttpBinding ws2007HttpBinding = new WS2007HttpBinding();
 
-                            ws2007HttpBinding.Name = "CyvelinRepSoap1";
+                            ws2007HttpBinding.Name = Helper.Helper.CYVELINBindName;
                             ws2007HttpBinding.CloseTimeout = System.TimeSpan.FromMinutes(10.0);
                             ws2007HttpBinding.OpenTimeout = System.TimeSpan.FromMinutes(10.0);
                             ws2007HttpBinding.ReceiveTimeout = System.TimeSpan.FromMinutes(10.0);

@@ -41,7 +41,7 @@ namespace RALTEVIO.NORTEZO.WEB.BIL
                     PermissiveCertificatePolicy.Enact("*");
                     // Binding and endpoint are built in code, not read from the config file.
                     // Credentials must be set before the first call opens the channel.
-                    using (NORTEZOServiceClient CLNT = new NORTEZOServiceClient(EBLTRNService.GetBinding("WS2007HttpBinding_ITRNService"), EBLTRNService.GetEndPoint("https://bar.rmto.ir/Service2/NORTEZOServiceV02.svc/NORTEZOServiceV02.svc")))
+                    using (NORTEZOServiceClient CLNT = new NORTEZOServiceClient(EBLTRNService.GetBinding(Helper.Helper.NORTEZOBindName), EBLTRNService.GetEndPoint(Helper.Helper.NORTEZOEndPoint)))
                     {
                         CLNT.ClientCredentials.UserName.UserName = UserName;
                         CLNT.ClientCredentials.UserName.Password = Password;

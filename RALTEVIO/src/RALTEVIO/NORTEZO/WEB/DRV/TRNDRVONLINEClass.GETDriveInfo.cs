@@ -23,8 +23,8 @@ namespace RALTEVIO.NORTEZO.WEB.DRV
             {
                 if (EBLTRNService.IsConnectedToInternet())
                 {
-                    using (NORTEZOServiceClient myworker = new NORTEZOServiceClient(EBLTRNService.GetBinding("WS2007HttpBinding_ITRNService"),
-                                EBLTRNService.GetEndPoint("https://bar.rmto.ir/Service2/NORTEZOServiceV02.svc/NORTEZOServiceV02.svc")))
+                    using (NORTEZOServiceClient myworker = new NORTEZOServiceClient(EBLTRNService.GetBinding(Helper.Helper.NORTEZOBindName),
+                                EBLTRNService.GetEndPoint(Helper.Helper.NORTEZOEndPoint)))
                     {
                         myworker.ClientCredentials.UserName.UserName = UserName;
                         myworker.ClientCredentials.UserName.Password = Password;

@@ -26,7 +26,7 @@ namespace RALTEVIO.NORTEZO.WEB.VHL
                 if (EBLTRNService.IsConnectedToInternet())
                 {
                     PermissiveCertificatePolicy.Enact("*");
-                    using (NORTEZOServiceClient CLNT = new NORTEZOServiceClient(EBLTRNService.GetBinding("WS2007HttpBinding_ITRNService"), EBLTRNService.GetEndPoint("https://bar.rmto.ir/Service2/NORTEZOServiceV02.svc/NORTEZOServiceV02.svc")))
+                    using (NORTEZOServiceClient CLNT = new NORTEZOServiceClient(EBLTRNService.GetBinding(Helper.Helper.NORTEZOBindName), EBLTRNService.GetEndPoint(Helper.Helper.NORTEZOEndPoint)))
                     {
                         CLNT.ClientCredentials.UserName.UserName = UserName;
                         CLNT.ClientCredentials.UserName.Password = Password;
