@@ -31,7 +31,7 @@ namespace NORTEZO_Replication
             StringBuilder temp = new StringBuilder(255);
             // The buffer holds 255 characters including the terminator, so at most 254 are
             // returned. A missing section or key yields the default "".
-            int i = GetPrivateProfileString(Section, Key, "", temp, 255, path);
+            GetPrivateProfileString(Section, Key, "", temp, 255, path);
             return temp.ToString();
 
         }

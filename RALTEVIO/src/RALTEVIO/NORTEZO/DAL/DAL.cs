@@ -165,11 +165,11 @@ namespace RALTEVIO.NORTEZO.DAL
                         RECEIVER.wCITYCODE = Convert.ToInt32(DtReader["ReceiverCityID"]);
                         // Card values pass through LimitLength(7) before Convert.ToInt32. A result
                         // that is not an int throws and is reported as SABAREAD.
-                        Helper.Helper.SBABIL.wDRIVER1_CARDNO = Convert.ToInt32(((String)Convert.ToString(DtReader["DRV1Kart"])).LimitLength(7));
+                        Helper.Helper.SBABIL.wDRIVER1_CARDNO = Convert.ToInt32(Convert.ToString(DtReader["DRV1Kart"]).LimitLength(7));
                         Helper.Helper.SBABIL.wDRIVER1_LICNUM = (string)DtReader["DRV1_LICNUM"];
-                        Helper.Helper.SBABIL.wDRIVER2_CARDNO = Convert.ToInt32(((String)Convert.ToString(DtReader["DRV2Kart"])).LimitLength(7));
+                        Helper.Helper.SBABIL.wDRIVER2_CARDNO = Convert.ToInt32(Convert.ToString(DtReader["DRV2Kart"]).LimitLength(7));
                         Helper.Helper.SBABIL.wDRIVER2_LICNUM = (string)DtReader["DRV2_LICNUM"];
-                        Helper.Helper.SBABIL.wVEHICLE_CARDNO = Convert.ToInt32(((String)Convert.ToString(DtReader["VHLKart"])).LimitLength(7));
+                        Helper.Helper.SBABIL.wVEHICLE_CARDNO = Convert.ToInt32(Convert.ToString(DtReader["VHLKart"]).LimitLength(7));
                         Helper.Helper.SBABIL.wPLACKNO = (string)DtReader["PLACKNO"];
                         // Unlike the other numeric columns, a missing or non-numeric PLACKSER
                         // becomes 0 instead of throwing.
@@ -526,7 +526,7 @@ namespace RALTEVIO.NORTEZO.DAL
                 {
                     try
                     {
-                        ReplicatFish();
+                        ReplicateFish();
                     }
                     catch (Exception ER)
                     {
@@ -621,12 +621,11 @@ namespace RALTEVIO.NORTEZO.DAL
                         break;
 
                     case "SABAERR":
-                        string START = e.Message;
                         string[] SEPARATOR = new string[] { "#" };
                         // Split keeps empty entries, so "a#b" gives two error rows and "a#" gives
                         // "a" plus an empty row. Old rows are deleted first so the table holds
                         // only this attempt's messages.
-                        string[] SPLITED = START.Split(SEPARATOR, StringSplitOptions.None);
+                        string[] SPLITED = e.Message.Split(SEPARATOR, StringSplitOptions.None);
                         SQL_RUN("DELETE tbl_Error WHERE BLID = " + Helper.Helper.BILPARAMETER.ID.ToString());
                         foreach (string S in SPLITED)
                         {
@@ -880,7 +879,7 @@ namespace RALTEVIO.NORTEZO.DAL
                     {
                         foreach (object Value in Values)
                         {
-                            LayerCommand.Parameters.AddWithValue("?", Value ?? (object)"");
+                            LayerCommand.Parameters.AddWithValue("?", Value ?? "");
                         }
                     }
                     LayerCommand.ExecuteNonQuery();
@@ -1003,20 +1002,17 @@ namespace RALTEVIO.NORTEZO.DAL
         /// acts on the slip of whichever step failed. If the delete throws, the insert is not read
         /// in this pass.
         /// </summary>
-        private static void ReplicatFish()
+        private static void ReplicateFish()
         {
-            
-            RALTEVIO.NORTEZO.WEB.FISH.TRNFISHONLINE NORTEZO;
-
             if (ReadDeletedFish())
             {
-                NORTEZO = new RALTEVIO.NORTEZO.WEB.FISH.TRNFISHONLINE(Helper.Helper.INSFISH, Helper.Helper.LICENSEPARAMS.USERNAME, Helper.Helper.LICENSEPARAMS.PASSWORD, Helper.Helper.ENTITYSTAT.DEL);
+                new RALTEVIO.NORTEZO.WEB.FISH.TRNFISHONLINE(Helper.Helper.INSFISH, Helper.Helper.LICENSEPARAMS.USERNAME, Helper.Helper.LICENSEPARAMS.PASSWORD, Helper.Helper.ENTITYSTAT.DEL);
                 
             }
             if (ReadInsertedFish())
             {
                 
-                NORTEZO = new RALTEVIO.NORTEZO.WEB.FISH.TRNFISHONLINE(Helper.Helper.INSFISH, Helper.Helper.LICENSEPARAMS.USERNAME, Helper.Helper.LICENSEPARAMS.PASSWORD, Helper.Helper.ENTITYSTAT.INS);
+                new RALTEVIO.NORTEZO.WEB.FISH.TRNFISHONLINE(Helper.Helper.INSFISH, Helper.Helper.LICENSEPARAMS.USERNAME, Helper.Helper.LICENSEPARAMS.PASSWORD, Helper.Helper.ENTITYSTAT.INS);
             }
         }
         /// <summary>

@@ -30,8 +30,7 @@ namespace RALTEVIO.NORTEZO.DAL
         }
         public static string Reverse(this string source)
         {
-            string temp = source;
-            string[] split = temp.Split('/');
+            string[] split = source.Split('/');
             // A source without a slash throws IndexOutOfRangeException. Any segments after the
             // second are dropped.
             return split[1] + '/' + split[0];

@@ -209,8 +209,7 @@ namespace RALTEVIO.NORTEZO.WEB
         }
         public static EndpointAddress GetEndPoint(string EndpointStr)
         {
-            EndpointAddress endpointAddress = new EndpointAddress(EndpointStr);
-            return endpointAddress;
+            return new EndpointAddress(EndpointStr);
         }
         #endregion
     }

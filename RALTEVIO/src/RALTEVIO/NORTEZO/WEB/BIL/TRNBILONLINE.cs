@@ -29,7 +29,6 @@ namespace RALTEVIO.NORTEZO.WEB.BIL
 
         public static void INSBILONLINE(Helper.Helper.BILPARAMS BILPARAMETER, string UserName, string Password, string TRCode, Helper.Helper.ENTITYSTAT STATUS)
         {
-            Layers.NORTEZOService.PersianMonth[] PERMOUNT = new Layers.NORTEZOService.PersianMonth[12];
             try
             {
 
@@ -209,9 +208,7 @@ namespace RALTEVIO.NORTEZO.WEB.BIL
             Log = _BILPARAMETER.Number + " " + _BILPARAMETER.Serial;
             Log += " SendTime : " + DateTime.Now.ToString();
 
-            InquiryResponse IR = new InquiryResponse();
-
-            IR = CLNT.InsertBillOfLading(BL);
+            InquiryResponse IR = CLNT.InsertBillOfLading(BL);
 
             // Must run before the success log and message. Trace code "0" or "100" becomes a
             // validation fault, reported as BLERR and never stored in TRCODE.
