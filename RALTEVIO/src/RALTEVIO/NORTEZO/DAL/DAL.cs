@@ -214,7 +214,7 @@ namespace RALTEVIO.NORTEZO.DAL
         /// </summary>
         public static Helper.Helper.TruckTypes GetTruckType(int Code)
         {
-            Helper.Helper.TruckTypes TRNTAXITYPE = new Helper.Helper.TruckTypes();
+            Helper.Helper.TruckTypes TRUCKTYPE = new Helper.Helper.TruckTypes();
             try
             {
                 string SQL = "SELECT TOP 1 vehicleTypeName , maxWeight , minWeight , LOADER_LINK_TYPE FROM vehicleTypes WHERE vehicleTypeCode = " + Code.ToString();
@@ -226,10 +226,10 @@ namespace RALTEVIO.NORTEZO.DAL
                     DtReader = LayerCommand.ExecuteReader();
                     if (DtReader.Read())
                     {
-                        TRNTAXITYPE.vehicleTypeName = (string)DtReader["vehicleTypeName"];
-                        TRNTAXITYPE.maxWeight = Convert.ToInt32(DtReader["maxWeight"]);
-                        TRNTAXITYPE.minWeight = Convert.ToInt32(DtReader["minWeight"]);
-                        TRNTAXITYPE.LOADER_LINK_TYPE = (string)DtReader["LOADER_LINK_TYPE"];
+                        TRUCKTYPE.vehicleTypeName = (string)DtReader["vehicleTypeName"];
+                        TRUCKTYPE.maxWeight = Convert.ToInt32(DtReader["maxWeight"]);
+                        TRUCKTYPE.minWeight = Convert.ToInt32(DtReader["minWeight"]);
+                        TRUCKTYPE.LOADER_LINK_TYPE = (string)DtReader["LOADER_LINK_TYPE"];
                     }
                     DtReader.Close();
                     LayerCommand.Connection.Close();
@@ -242,7 +242,7 @@ namespace RALTEVIO.NORTEZO.DAL
             {
                 throw new Exception(er.Message, new Exception("SABAREAD"));
             }
-            return TRNTAXITYPE;
+            return TRUCKTYPE;
         }
         /// <summary>
         /// Loads the first row of View_OnlineExport into the static BILPARAMETER. Only one row is

@@ -79,48 +79,48 @@ namespace RALTEVIO.NORTEZO.WEB.BIL
                     throw new WebException("عدم ارتباط اینترنتی", new Exception("INTERR"));
 
             }
-            catch (FaultException<ValidationFault> WVLF)
+            catch (FaultException<ValidationFault> validationFault)
             {
                 // The fault items are kept in Helper.BLINSRTERR so the caller can list each item
                 // after catching the WebException.
-                Helper.Helper.BLINSRTERR = WVLF.Detail.ValidaitonFaultItems;
+                Helper.Helper.BLINSRTERR = validationFault.Detail.ValidaitonFaultItems;
 
                 switch (STATUS)
                 {
                     // INS and GET share the BLERR tag; CAN and DEL get their own tags.
                     case Helper.Helper.ENTITYSTAT.INS:
-                        throw new WebException(WVLF.Message, new Exception("BLERR"));
+                        throw new WebException(validationFault.Message, new Exception("BLERR"));
                     case Helper.Helper.ENTITYSTAT.CAN:
-                        throw new WebException(WVLF.Message, new Exception("DAMERR"));
+                        throw new WebException(validationFault.Message, new Exception("DAMERR"));
                     case Helper.Helper.ENTITYSTAT.DEL:
-                        throw new WebException(WVLF.Message, new Exception("CNCLERR"));
+                        throw new WebException(validationFault.Message, new Exception("CNCLERR"));
                     case Helper.Helper.ENTITYSTAT.GET:
-                        throw new WebException(WVLF.Message, new Exception("BLERR"));
+                        throw new WebException(validationFault.Message, new Exception("BLERR"));
                 }
 
             }
-            catch (FaultException<AccessControlFault> WVLH)
+            catch (FaultException<AccessControlFault> accessFault)
             {
                 // Typed fault clauses must precede the plain FaultException and Exception clauses.
                 // The compiler rejects a more general clause placed first.
-                throw new WebException(WVLH.Message, new Exception("ACCF"));
+                throw new WebException(accessFault.Message, new Exception("ACCF"));
 
             }
-            catch (FaultException<ServiceInternalFault> WHA)
+            catch (FaultException<ServiceInternalFault> internalFault)
             {
-                throw new WebException(WHA.Message, new Exception("SIF"));
+                throw new WebException(internalFault.Message, new Exception("SIF"));
 
             }
-            catch (FaultException WHB)
+            catch (FaultException fault)
             {
-                throw new WebException(WHB.Message, new Exception("FAULT"));
+                throw new WebException(fault.Message, new Exception("FAULT"));
 
             }
-            catch (Exception WHD)
+            catch (Exception ex)
             {
                 // WebExceptions raised in the try block (INTERR, SABAERR) land here and keep their
                 // tag, because their inner exception is passed on; one without stays untagged.
-                throw new WebException(WHD.Message, WHD.InnerException);
+                throw new WebException(ex.Message, ex.InnerException);
             }
 
         }

@@ -47,26 +47,26 @@ namespace RALTEVIO.NORTEZO.WEB.FISH
                 else
                     throw new WebException("عدم ارتباط اینترنتی", new Exception("INTERR"));
             }
-            catch (FaultException<ValidationFault> WVLF)
+            catch (FaultException<ValidationFault> validationFault)
             {
-                Helper.Helper.BLINSRTERR = WVLF.Detail.ValidaitonFaultItems;
-                throw new WebException(WVLF.Message, new Exception(STATUS == Helper.Helper.ENTITYSTAT.DEL ? "DELFISHERR" : "FISHERR"));
+                Helper.Helper.BLINSRTERR = validationFault.Detail.ValidaitonFaultItems;
+                throw new WebException(validationFault.Message, new Exception(STATUS == Helper.Helper.ENTITYSTAT.DEL ? "DELFISHERR" : "FISHERR"));
             }
-            catch (FaultException<AccessControlFault> WVLH)
+            catch (FaultException<AccessControlFault> accessFault)
             {
-                throw new WebException(WVLH.Message, new Exception("FISHACCF"));
+                throw new WebException(accessFault.Message, new Exception("FISHACCF"));
             }
-            catch (FaultException<ServiceInternalFault> WHA)
+            catch (FaultException<ServiceInternalFault> internalFault)
             {
-                throw new WebException(WHA.Message, new Exception("FISHSIF"));
+                throw new WebException(internalFault.Message, new Exception("FISHSIF"));
             }
-            catch (FaultException WHB)
+            catch (FaultException fault)
             {
-                throw new WebException(WHB.Message, new Exception("FISHFAULT"));
+                throw new WebException(fault.Message, new Exception("FISHFAULT"));
             }
-            catch (Exception WHD)
+            catch (Exception ex)
             {
-                throw new WebException(WHD.Message, WHD.InnerException);
+                throw new WebException(ex.Message, ex.InnerException);
             }
         }
     }

@@ -44,35 +44,35 @@ namespace RALTEVIO.NORTEZO.WEB.VHL
                     throw new WebException("عدم ارتباط اینترنتی", new Exception("INTERR"));
 
             }
-            catch (FaultException<ValidationFault> WVLF)
+            catch (FaultException<ValidationFault> validationFault)
             {
                 // Faults are rethrown with the same tags as INSBILONLINE. Inside GetBILWarning
                 // they end up as SABAERR.
-                Helper.Helper.BLINSRTERR = WVLF.Detail.ValidaitonFaultItems;
+                Helper.Helper.BLINSRTERR = validationFault.Detail.ValidaitonFaultItems;
 
  
-                        throw new WebException(WVLF.Message, new Exception("BLERR"));
+                        throw new WebException(validationFault.Message, new Exception("BLERR"));
         
             }
-            catch (FaultException<AccessControlFault> WVLH)
+            catch (FaultException<AccessControlFault> accessFault)
             {
-                throw new WebException(WVLH.Message, new Exception("ACCF"));
+                throw new WebException(accessFault.Message, new Exception("ACCF"));
 
             }
-            catch (FaultException<ServiceInternalFault> WHA)
+            catch (FaultException<ServiceInternalFault> internalFault)
             {
-                throw new WebException(WHA.Message, new Exception("SIF"));
+                throw new WebException(internalFault.Message, new Exception("SIF"));
 
             }
-            catch (FaultException WHB)
+            catch (FaultException fault)
             {
-                throw new WebException(WHB.Message, new Exception("FAULT"));
+                throw new WebException(fault.Message, new Exception("FAULT"));
 
             }
-            catch (Exception WHD)
+            catch (Exception ex)
             {
                 // Keeps the tag of an INTERR WebException raised in the try block.
-                throw new WebException(WHD.Message, WHD.InnerException);
+                throw new WebException(ex.Message, ex.InnerException);
             }
 
         }
