@@ -52,9 +52,7 @@ namespace RALTEVIO.NORTEZO.WEB.DRV
                 // they end up as SABAERR.
                 Helper.Helper.BLINSRTERR = validationFault.Detail.ValidaitonFaultItems;
 
-                 {
-                        throw new WebException(validationFault.Message, new Exception("BLERR"));
-                    }
+                throw new WebException(validationFault.Message, new Exception("BLERR"));
 
             }
             catch (FaultException<AccessControlFault> accessFault)

@@ -23,13 +23,13 @@ namespace RALTEVIO.NORTEZO.WEB.DRV
             {
                 if (EBLTRNService.IsConnectedToInternet())
                 {
-                    using (NORTEZOServiceClient myworker = new NORTEZOServiceClient(EBLTRNService.GetBinding(Helper.Helper.NORTEZOBindName),
+                    using (NORTEZOServiceClient CLNT = new NORTEZOServiceClient(EBLTRNService.GetBinding(Helper.Helper.NORTEZOBindName),
                                 EBLTRNService.GetEndPoint(Helper.Helper.NORTEZOEndPoint)))
                     {
-                        myworker.ClientCredentials.UserName.UserName = UserName;
-                        myworker.ClientCredentials.UserName.Password = Password;
+                        CLNT.ClientCredentials.UserName.UserName = UserName;
+                        CLNT.ClientCredentials.UserName.Password = Password;
 
-                        DRV = myworker.GetDriverBySmartCardNo(SMART);
+                        DRV = CLNT.GetDriverBySmartCardNo(SMART);
 
                         BLL.BLL.MessageShow("اطلاعات راننده دریافت گردید");
                     }

@@ -23,13 +23,13 @@ namespace RALTEVIO.NORTEZO.WEB.VHL
             {
                 if (EBLTRNService.IsConnectedToInternet())
                 {
-                    using (NORTEZOServiceClient myworker = new NORTEZOServiceClient(EBLTRNService.GetBinding(Helper.Helper.NORTEZOBindName),
+                    using (NORTEZOServiceClient CLNT = new NORTEZOServiceClient(EBLTRNService.GetBinding(Helper.Helper.NORTEZOBindName),
                                 EBLTRNService.GetEndPoint(Helper.Helper.NORTEZOEndPoint)))
                     {
-                        myworker.ClientCredentials.UserName.UserName = UserName;
-                        myworker.ClientCredentials.UserName.Password = Password;
+                        CLNT.ClientCredentials.UserName.UserName = UserName;
+                        CLNT.ClientCredentials.UserName.Password = Password;
 
-                        VHL = myworker.GetFreighterBySmartCardNo(SMART);
+                        VHL = CLNT.GetFreighterBySmartCardNo(SMART);
 
                         BLL.BLL.MessageShow("اطلاعات ناوگان دریافت گردید");
                     }
