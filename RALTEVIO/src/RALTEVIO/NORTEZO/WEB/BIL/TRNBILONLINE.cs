@@ -101,8 +101,6 @@ namespace RALTEVIO.NORTEZO.WEB.BIL
             }
             catch (FaultException<AccessControlFault> accessFault)
             {
-                // Typed fault clauses must precede the plain FaultException and Exception clauses.
-                // The compiler rejects a more general clause placed first.
                 throw new WebException(accessFault.Message, new Exception("ACCF"));
 
             }
@@ -258,33 +256,26 @@ namespace RALTEVIO.NORTEZO.WEB.BIL
         public static void GetBILWarning(Helper.Helper.BILPARAMS BILPARAMETER, string UserName, string Password)
         {
             System.Text.StringBuilder sb = new StringBuilder();
-            string DCN1 = BILPARAMETER.FirstDriverCardNumber;
-            string DCN2 = BILPARAMETER.secondDriverCardNumber;
-            string VN = BILPARAMETER.FreighterCardNumber;
-            int BT = BILPARAMETER.LanderTypeCode;
-            int WT = BILPARAMETER.GoodWeight;
-            long CO = BILPARAMETER.Cost;
-            long BNR = BILPARAMETER.Number;
             // Checks run only while the issue time plus 36 hours is still in the future. For
             // example, a waybill issued at 10:00 is checked until 22:00 the next day, and after
             // that it passes unchecked.
-            DateTime BDT = BILPARAMETER.IssueDate.AddHours(36);
+            DateTime CHECKEND = BILPARAMETER.IssueDate.AddHours(36);
             // This lookup sits outside the try, so its failure escapes without the SABAERR tag.
-            Helper.Helper.TruckTypes TT = RALTEVIO.NORTEZO.DAL.DAL.GetTruckType(BT);
+            Helper.Helper.TruckTypes TRUCKTYPE = RALTEVIO.NORTEZO.DAL.DAL.GetTruckType(BILPARAMETER.LanderTypeCode);
             try
             {
-                if (BDT > DateTime.Now)
+                if (CHECKEND > DateTime.Now)
                 {
                     // Each lookup opens its own service client. A driver or vehicle with a licence
                     // end year before the current year comes back null.
-                    Layers.NORTEZOService.DriverInfo DINFO1 = new DRV.TRNDRVONLINEClass(DCN1, UserName, Password).DRV;
+                    Layers.NORTEZOService.DriverInfo DINFO1 = new DRV.TRNDRVONLINEClass(BILPARAMETER.FirstDriverCardNumber, UserName, Password).DRV;
                     // An empty second card number means there is no second driver, so its checks
                     // are skipped.
-                    Layers.NORTEZOService.DriverInfo DINFO2 = DCN2 != "" ? new DRV.TRNDRVONLINEClass(DCN2, UserName, Password).DRV : null;
-                    Layers.NORTEZOService.FreighterInfo FINFO = new VHL.TRNVHLONLINEClass(VN, UserName, Password).VHL;
+                    Layers.NORTEZOService.DriverInfo DINFO2 = BILPARAMETER.secondDriverCardNumber != "" ? new DRV.TRNDRVONLINEClass(BILPARAMETER.secondDriverCardNumber, UserName, Password).DRV : null;
+                    Layers.NORTEZOService.FreighterInfo FINFO = new VHL.TRNVHLONLINEClass(BILPARAMETER.FreighterCardNumber, UserName, Password).VHL;
 
                     // Only the upper bound is tested here: 999999 passes and 1000000 fails.
-                    if (!(BNR < 1000000))
+                    if (!(BILPARAMETER.Number < 1000000))
                         sb.Append("شماره بارنامه معتبر نمي باشدشماره بارنامه بايد عددي بين يک و يک ميليون باشد#");
 
 
@@ -322,16 +313,16 @@ namespace RALTEVIO.NORTEZO.WEB.BIL
 
                     // The loader type from the local truck-type table must equal the vehicle's
                     // trimmed LOADER_LINK_TYPE.
-                    if (FINFO != null && TT.LOADER_LINK_TYPE != FINFO.LOADER_LINK_TYPE.Trim())
+                    if (FINFO != null && TRUCKTYPE.LOADER_LINK_TYPE != FINFO.LOADER_LINK_TYPE.Trim())
                         sb.Append("بارگیر انتخابی با ناوگان مورد نظر هماهنگی ندارد#");
 
                     // The bounds are inclusive: with min 10000 and max 25000, both 10000 and 25000
                     // pass.
-                    if (WT < TT.minWeight || WT > TT.maxWeight)
+                    if (BILPARAMETER.GoodWeight < TRUCKTYPE.minWeight || BILPARAMETER.GoodWeight > TRUCKTYPE.maxWeight)
                         sb.Append("وزن بارنامه در حدود مجاز بارگیر انتخابی نمی باشد#");
 
                     // A fare of 150000 passes, while 149999 fails.
-                    if (CO < 150000)
+                    if (BILPARAMETER.Cost < 150000)
                         sb.Append("کرایه بارنامه کمتر از حد مجاز می باشد#");
 
                     if (sb.Length != 0)
