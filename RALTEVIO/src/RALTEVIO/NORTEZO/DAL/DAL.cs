@@ -191,7 +191,6 @@ namespace RALTEVIO.NORTEZO.DAL
                         Helper.Helper.SBABIL.KOM = Convert.ToInt32(DtReader["KOM"]);
                         Helper.Helper.SBABIL.Sender = SENDER;
                         Helper.Helper.SBABIL.Receiver = RECEIVER;
-                        Helper.Helper.SBABIL.IsCancle = Convert.ToBoolean(DtReader["isCanceled"]);
                         Res = true;
                     }
                     DtReader.Close();

@@ -89,7 +89,6 @@ namespace RALTEVIO.CYVELIN.WEB.BIL
         static private void InsertBIL(LayersBILPARAMS _BILPARAMETER, string UserName, string Password)
         {
             string LogTxt = "";
-            int OUTCODE = 0;
             NEWCyvelinClient(UserName, Password);
 
             LogTxt = _BILPARAMETER.wBARNO.ToString() + ' ' + _BILPARAMETER.wBARSER;
@@ -100,7 +99,6 @@ namespace RALTEVIO.CYVELIN.WEB.BIL
 
 
             string[] Temp = TRCODE.Split('#');
-            if (Temp.Length > 1) Int32.TryParse(Temp[1], out OUTCODE);
 
             LogTxt += " CommitTime : " + System.DateTime.Now.ToString();
 
