@@ -149,7 +149,7 @@ namespace System.Data.OleDb
             return command;
         }
 
-        // Rewrites only the T-SQL forms that the jobs send and SQLite does not take.
+        // Rewrites only the T-SQL forms that DAL sends and SQLite does not take.
         private static string FromTransactSql(string sql)
         {
             Match top = Regex.Match(sql, @"^\s*SELECT\s+TOP\s+(\d+)\s+(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);

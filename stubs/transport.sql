@@ -1,5 +1,5 @@
 -- Stand-in for the transport company's SQL Server database, in SQLite's dialect: the tables and
--- views that the jobs read and write, with the readers' columns in orderVehicles itself.
+-- views that DAL reads and writes, with the readers' columns in orderVehicles itself.
 -- Make a database: sqlite3 transport.db < stubs/transport.sql
 
 CREATE TABLE orderVehicles (
